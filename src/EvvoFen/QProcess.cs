@@ -19,6 +19,9 @@ namespace LorleFen.Shared.Common
     private const int ERROR_FILE_NOT_FOUND = 2;
     private const int ERROR_ACCESS_DENIED = 5;
 
+    // The error code that .NET reports for access denied on Linux and macOS (EACCES)
+    private const int EACCES = 13;
+
     /// <summary>
     /// Creates a new process
     /// </summary>
@@ -80,7 +83,7 @@ namespace LorleFen.Shared.Common
         }
 
         // 5 - ERROR_ACCESS_DENIED
-        if (winException.NativeErrorCode == ERROR_ACCESS_DENIED)
+        if (winException.NativeErrorCode == (OperatingSystem.IsWindows() ? ERROR_ACCESS_DENIED : EACCES))
         {
           throw new ApplicationException(string.Format("Access Denied : Unable to start the process \"{0}\".", fileName), winException);
         }
