@@ -55,8 +55,8 @@ namespace LorleFen.Shared.Common
         if( propertyNamesToOmit != null && Array.IndexOf<string>(propertyNamesToOmit, currPropInfo.Name) > -1 )
           continue;
 
-        // If we can't read it, don't try
-        if( currPropInfo.CanRead == true )
+        // If we can't read it, or it needs an index (an indexer), don't try
+        if( currPropInfo.CanRead == true && currPropInfo.GetIndexParameters().Length == 0 )
         {
           // Get the value of the property
           object value = currPropInfo.GetValue(obj, null);

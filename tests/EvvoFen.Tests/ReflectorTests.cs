@@ -31,5 +31,13 @@ namespace EvvoFen.Tests
       Assert.Contains("\tName = box", text);
       Assert.Contains("\tNested = \t\tProperties:\r\n\t\tSize = 2", text);
     }
+
+    [Fact]
+    public void SkipsIndexers()
+    {
+      string text = QReflector.GetPropertyValuesOfObject(new System.Collections.Generic.List<int> { 1, 2 });
+      Assert.Contains("\tCount = 2", text);
+      Assert.DoesNotContain("Item", text);
+    }
   }
 }
