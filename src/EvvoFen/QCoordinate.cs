@@ -42,11 +42,10 @@ namespace LorleFen.Shared.Common
       {
         get
         {
-          double x = (double)Math.Pow(Math.Abs(Start.X - Finish.X), 2);
-          double y = (double)Math.Pow(Math.Abs(Start.Y - Finish.Y), 2);
+          double x = Math.Pow(Math.Abs(Start.X - Finish.X), 2);
+          double y = Math.Pow(Math.Abs(Start.Y - Finish.Y), 2);
 
-          double length = (double)Math.Sqrt(x + y);
-          return length;
+          return Math.Sqrt(x + y);
         }
       }
     }
