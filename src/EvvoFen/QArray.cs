@@ -20,10 +20,7 @@ namespace LorleFen.Shared.Common
       if (a.Length != b.Length) { reasonForInequality = "Arrays are of different length."; return false; }
       for (int i = 0; i < a.Length; i++)
       {
-        object oA = a[i];
-        object oB = b[i];
-
-        if (object.Equals(oA, oB) == false)
+        if (object.Equals(a[i], b[i]) == false)
         {
           reasonForInequality = string.Format("Array content differs for element {0}", i);
           return false;
@@ -55,10 +52,7 @@ namespace LorleFen.Shared.Common
       {
         for (int j = 0; j < aCols; j++)
         {
-          object oA = a[i, j];
-          object oB = b[i, j];
-
-          if (object.Equals(oA, oB) == false)
+          if (object.Equals(a[i, j], b[i, j]) == false)
           {
             reasonForInequality = string.Format("Array content differs for element [{0},{1}]", i, j);
             return false;
@@ -117,7 +111,7 @@ namespace LorleFen.Shared.Common
     /// </summary>
     public static FileInfo[] SubtractFileInfoArrays(FileInfo[] a1, FileInfo[] a2)
     {
-      List<FileInfo> union = new List<FileInfo>();
+      List<FileInfo> difference = new List<FileInfo>();
 
       for (int i = 0; i < a1.Length; i++)
       {
@@ -132,11 +126,11 @@ namespace LorleFen.Shared.Common
         }
         if (!found)
         {
-          union.Add(a1[i]);
+          difference.Add(a1[i]);
         }
       }
 
-      return union.ToArray();
+      return difference.ToArray();
     }
 
     /// <summary>
