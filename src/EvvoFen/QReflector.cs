@@ -26,13 +26,13 @@ namespace LorleFen.Shared.Common
       if( autoIndent==true )
       {
         // Work out how many stacks away from this method the parent was called from?
-        System.Diagnostics.StackTrace strack = new System.Diagnostics.StackTrace();
-        System.Diagnostics.StackFrame thisFrame = strack.GetFrame(0);
+        System.Diagnostics.StackTrace stackTrace = new System.Diagnostics.StackTrace();
+        System.Diagnostics.StackFrame thisFrame = stackTrace.GetFrame(0);
         System.Reflection.MethodBase thisMethod = thisFrame.GetMethod();
 
-        for( int i = 1; i < strack.FrameCount; i++ )
+        for( int i = 1; i < stackTrace.FrameCount; i++ )
         {
-          thisFrame = strack.GetFrame(i);
+          thisFrame = stackTrace.GetFrame(i);
           if( thisFrame.GetMethod().Equals(thisMethod) )
             indentCount++;
         }
