@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using LorleFen.Shared.Common;
 
 namespace LorleFen.Shared.Common
 {
